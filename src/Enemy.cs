@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Common base for computer and online opponents.
+/// </summary>
+public class Enemy : SumoWrestler 
+{
+}
