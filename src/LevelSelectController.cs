@@ -83,6 +83,7 @@ public class LevelSelectController : MonoBehaviour, InputDelegate, TapButtonDele
 
 		// Start the game
 		// Load level according to selection
+		this.gameStarted = true;
 		this.loading.SetActive (true);
 		// LoadScene in its default single mode replaces all loaded scenes.
 		switch (currentStage)
@@ -131,6 +132,8 @@ public class LevelSelectController : MonoBehaviour, InputDelegate, TapButtonDele
 		// Button handler
 		arrowLeft.tapButtonDelegate = this;
 		arrowRight.tapButtonDelegate = this;
+
+		GPAchievementManager.Instance.Authenticate ();
 	}
 	
 	// Update is called once per frame
