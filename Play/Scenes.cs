@@ -10,6 +10,7 @@ public static class Scenes
 {
 	public static readonly string[] Stages = { "LevelWater", "LevelIce", "LevelSpace", "LevelAir" };
 	public const float DojoY = -1.5f, DojoHalfWidth = 4.5f, WrestlerSize = 1.5f;
+	const float Far = 10000;
 
 	// What the host shows, and tests look at, in the scene loaded last.
 	public static Animator background;
@@ -212,11 +213,12 @@ public static class Scenes
 			meteor.AddComponent<CircleCollider2D>();
 			meteor.AddComponent<Meteor>();
 			Make("Meteor Factory", 0, 0).AddComponent<MeteorFactory>().meteor = meteor;
-			// Meteors start within x 0..17.8 and y -10..20, so the bounds frame all of that.
-			MeteorBounds(-14, 5, 4, 60);
-			MeteorBounds(32, 5, 4, 60);
-			MeteorBounds(9, -16, 60, 4);
-			MeteorBounds(9, 26, 60, 4);
+			// Meteors start within x 0..17.8 and y -10..20, so the bounds frame all of that. They are
+			// thick: a meteor that flew on while the tutorial paused physics is inside one when it resumes.
+			MeteorBounds(-12 - Far / 2, 0, Far, 3 * Far);
+			MeteorBounds(30 + Far / 2, 0, Far, 3 * Far);
+			MeteorBounds(0, -14 - Far / 2, 3 * Far, Far);
+			MeteorBounds(0, 24 + Far / 2, 3 * Far, Far);
 			break;
 		case "LevelAir":
 			dojo.AddComponent<WaterDojo>();
