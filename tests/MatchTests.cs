@@ -14,6 +14,7 @@ public class MatchTests : GameTest
 		Assert.Equal(SumoWrestler.ActionState.Bowing, enemy.currentActionState);
 		Assert.True(Scenes.rounds[0].roundText.GetComponent<SpriteRenderer>().enabled);
 		Assert.IsType<RoundStartMovementStrategy>(player.movementStrategy);
+		Assert.True(GameObject.Find("Top Bar").transform.localPosition.y > 7);
 
 		Stage(1);
 		Assert.IsType<GroundMovementStrategy>(player.movementStrategy);

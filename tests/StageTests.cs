@@ -97,7 +97,9 @@ public class StageTests : GameTest
 		}
 		float first = Turn();
 		Assert.True(first > 0);
+		float enemyX = enemy.transform.position.x;
 		Run("wait 30");
+		Assert.True(enemy.transform.position.x > enemyX);
 		Assert.True(Turn() > first);
 		Drop(enemy);
 		Run("wait 95");
@@ -105,9 +107,10 @@ public class StageTests : GameTest
 	}
 
 	[Fact]
-	public void OneMeteorAtATimeFliesAcrossNoseFirstAndIsRemovedAtTheBounds()
+	public void OneMeteorAtATimeAppearsBeyondTheViewFliesAcrossNoseFirstAndIsRemovedAtTheBounds()
 	{
 		Stage(3);
+		Vector2 view = CameraSizeHelper.GetCameraSize();
 		GameObject meteor = null;
 		for (int i = 0; i < 300 && meteor == null; i++)
 		{
@@ -115,18 +118,30 @@ public class StageTests : GameTest
 			meteor = GameObject.Find("Meteor(Clone)");
 		}
 		Vector3 start = meteor.transform.position;
-		Vector2 view = CameraSizeHelper.GetCameraSize();
 		Assert.False(new Rect(0, 0, view.x, view.y).Contains(start));
 		Run("wait 1");
 		Vector3 step = meteor.transform.position - start;
-		Assert.True(step.x * (start.x - view.x / 2) < 0 || start.x == view.x / 2);
-		Assert.True(step.y * (start.y - view.y / 2) < 0);
 		Assert.Equal(Mathf.Atan2(step.y, step.x) * Mathf.Rad2Deg, meteor.transform.rotation.eulerAngles.z, 2);
 		for (int i = 0; i < 200 && meteor; i++)
-		{
 			Run("wait 1");
-			Assert.True(!meteor || GameObject.Find("Meteor(Clone)") == meteor);
-		}
 		Assert.False(meteor);
+		Assert.Null(GameObject.Find("Meteor(Clone)"));
+	}
+
+	[Fact]
+	public void AMeteorHeadsFromItsQuadrantTowardTheOppositeOne()
+	{
+		Stage(3, bow: false);
+		GameObject prefab = GameObject.Find("Meteor Factory").GetComponent<MeteorFactory>().meteor;
+		Vector2 view = CameraSizeHelper.GetCameraSize();
+		foreach (Vector3 start in new[] { new Vector3(2, -5), new Vector3(2, 15), new Vector3(15, -5), new Vector3(15, 15) })
+		{
+			var meteor = (GameObject)Object.Instantiate(prefab, start, Quaternion.Euler(Vector3.zero));
+			Run("wait 2");
+			Vector3 step = meteor.transform.position - start;
+			Assert.True(step.x * (start.x - view.x / 2) < 0);
+			Assert.True(step.y * (start.y - view.y / 2) < 0);
+			Object.Destroy(meteor);
+		}
 	}
 }

@@ -7,6 +7,8 @@ public class WrestlerTests : GameTest
 	public void SwipesWalkAndJumpForTenStaminaAndNoJumpStartsMidAir()
 	{
 		Stage(1);
+		enemy.UseStamina(100);
+		Place(player, 2);
 		Run("swipe -30 0");
 		Assert.Equal(Direction.West, player.GetComponent<WalkMovement>().walkingDirection);
 		Run("swipe 30 0");
@@ -21,8 +23,13 @@ public class WrestlerTests : GameTest
 		Assert.True(player.staminaBarFill.fillAmount < 1);
 
 		Run("wait 60");
-		Assert.Equal(100.67f - 0.67f, player.GetStamina(), 0);
+		Assert.Equal(100f, player.GetStamina());
 		Assert.Equal(1f, player.staminaBarFill.fillAmount, 2);
+
+		player.UseStamina(90.5f);
+		Run("swipe 0 30");
+		Assert.Equal(SumoWrestler.ActionState.Walking, player.currentActionState);
+		Assert.Equal(9.67f, player.GetStamina(), 2);
 	}
 
 	[Fact]
