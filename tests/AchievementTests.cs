@@ -39,6 +39,7 @@ public class AchievementTests : GameTest
 		achievements.FlushAchievements();
 		achievements.FlushAchievements();
 		Assert.Equal(1, Count("Achievement reported: ACHIEVEMENT_ID_KAMIKAZE 100%"));
+		Assert.Equal(1, Count("Achievement incremented:"));
 		Assert.Equal(1, Count("Achievement incremented: ACHIEVEMENT_ID_SLIPPERY_SLOPE 5 steps"));
 		achievements.ShowAchievementsUI();
 		Assert.Equal(1, Count("Achievements:"));

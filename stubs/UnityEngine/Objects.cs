@@ -27,8 +27,6 @@ namespace UnityEngine
 		{
 			return Engine.Instantiate((GameObject)original, position, rotation);
 		}
-
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 	}
 
 	public class GameObject : Object
