@@ -3,6 +3,7 @@
 // rigid bodies. Bounds ignore rotation.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -64,8 +65,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				GameObject tagged = Engine.scene.Find(g => g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() != null && g.GetComponent<Camera>().enabled);
-				return tagged == null ? null : tagged.GetComponent<Camera>();
+				return Engine.scene.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
+					.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 			}
 		}
 
