@@ -43,7 +43,8 @@ public static class Host
 			Engine.Frame(new Touch { position = Centre, deltaPosition = new Vector2(numbers[0], numbers[1]), phase = TouchPhase.Moved });
 			return true;
 		case "hold/0":
-			Engine.Frame(new Touch { position = Centre, phase = TouchPhase.Stationary });
+			for (float held = 0; held < 0.55f; held += Engine.FrameLength)
+				Engine.Frame(new Touch { position = Centre, phase = TouchPhase.Stationary });
 			return true;
 		case "wait/1":
 			for (int i = 0; i < numbers[0]; i++)

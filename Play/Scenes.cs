@@ -52,15 +52,11 @@ public static class Scenes
 		return renderer;
 	}
 
-	/// <summary>TapButton reads its collider's offset as the world position of its lower-left corner,
-	/// so the button object sits at its parent's origin.</summary>
 	static TapButton Button(string name, float x, float y, float width, float height, GameObject parent = null)
 	{
-		GameObject g = Make(name, 0, 0, parent);
+		GameObject g = Make(name, x, y, parent);
 		g.AddComponent<InputController>();
-		BoxCollider2D box = g.AddComponent<BoxCollider2D>();
-		box.offset = new Vector2(x - width / 2, y - height / 2);
-		box.size = new Vector2(width, height);
+		g.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
 		return g.AddComponent<TapButton>();
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Stuns the wrestler on a sideways hit while grounded, then restores ground movement.
+/// Stuns the wrestler on a hit from above or below while grounded, then restores ground movement.
 /// </summary>
 public class DazeMovement : MonoBehaviour, Movement 
 {
@@ -38,9 +38,9 @@ public class DazeMovement : MonoBehaviour, Movement
 		}
 		else if (dazed)
 		{
-			// Counts down by fixedDeltaTime though it runs in Update, so the daze length depends
-			// on frame rate.
-			DelayHelper.CountDown (ref _dazedDelay, Time.fixedDeltaTime);
+			// Counts down by the frame's time, so the daze lasts dazedDelay seconds at any frame
+			// rate.
+			DelayHelper.CountDown (ref _dazedDelay, Time.deltaTime);
 		}
 	}
 

@@ -26,7 +26,10 @@ public class GPAchievementManager {
     public void CaptureScreenshot()
     {
         // ReadPixels copies from the active render target, so call this after the frame has
-        // rendered.
+        // rendered. The previous capture is released first.
+        if (mScreenImage != null) {
+            Object.Destroy(mScreenImage);
+        }
         mScreenImage = new Texture2D(Screen.width, Screen.height);
         mScreenImage.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         mScreenImage.Apply();

@@ -8,7 +8,10 @@ using System.Collections.Generic;
 public class InputController : MonoBehaviour {
 
     private static float doubleTapDelay = 0.5f;
+    public float longTapDelay = 0.5f;
     public InputDelegate inputDelegate;
+
+    private float holdTime;
 
     // Update is called once per frame
     void Update()
@@ -16,20 +19,25 @@ public class InputController : MonoBehaviour {
         List<Touch> touches = new List<Touch>();
         touches.AddRange(Input.touches);
 
+        // A long tap needs the first finger to rest without a break.
+        if (touches.Count == 0 || touches[0].phase != TouchPhase.Stationary)
+        {
+            holdTime = 0f;
+        }
+
         if (touches.Count > 0)
         {
             foreach (Touch touch in touches)
             {
-                // There is no phase check, so OnDoubleTap fires on every frame that the touch
-                // keeps tapCount 2.
-                if (touch.tapCount == 2)
+                // A tap goes out once, on the frame its touch begins.
+                if (touch.tapCount == 2 && touch.phase == TouchPhase.Began)
                 {
                     if (inputDelegate != null)
                     {
                         inputDelegate.OnDoubleTap(touch);
                     }
                 }
-                else if (touch.tapCount == 1)
+                else if (touch.tapCount == 1 && touch.phase == TouchPhase.Began)
                 {
                     if (inputDelegate != null)
                     {
@@ -49,9 +57,9 @@ public class InputController : MonoBehaviour {
                     // depend on swipe speed and screen density.
                     Vector2 delta = t.deltaPosition;
 
-                    // A diagonal needs |y| > 10 and |x| > 5, but sends a direction only when |x| >
-                    // 10. A delta of (7, 15) sends nothing.
-                    if ( (delta.y > 10f || delta.y < -10f) && (delta.x > 5f || delta.x < -5f))
+                    // A diagonal needs both |x| and |y| above 10; a smaller |x| leaves a north or
+                    // south swipe, and a delta of (7, 15) is too short for one.
+                    if ( (delta.y > 10f || delta.y < -10f) && (delta.x > 10f || delta.x < -10f))
                     {
                         // NSWE Hack
                         if (delta.x > 10f)
@@ -121,11 +129,15 @@ public class InputController : MonoBehaviour {
                     }
                     break;
 
-                // Fires on every frame the finger stays still, with no minimum hold time.
+                // Fires once, when the finger has stayed still for longTapDelay seconds of real time.
                 case TouchPhase.Stationary:
-                    if (inputDelegate != null)
+                    if (holdTime < longTapDelay)
                     {
-                        inputDelegate.OnLongTap(t);
+                        holdTime += Time.unscaledDeltaTime;
+                        if (holdTime >= longTapDelay && inputDelegate != null)
+                        {
+                            inputDelegate.OnLongTap(t);
+                        }
                     }
                     break;
             }

@@ -77,7 +77,8 @@ public class LevelSelectController : MonoBehaviour, InputDelegate, TapButtonDele
 	
 	void InputDelegate.OnDoubleTap(Touch touch)
 	{
-		// Double taps repeat while the finger is down, so this flag blocks repeated loads.
+		// A second double tap before the load takes effect, such as another finger's in the same
+		// frame, must not load again.
 		if(gameStarted)
 			return;
 
@@ -89,19 +90,23 @@ public class LevelSelectController : MonoBehaviour, InputDelegate, TapButtonDele
 		switch (currentStage)
 		{
 		case 1:
-                SceneManager.UnloadScene("LevelWater");
+                if (SceneManager.GetSceneByName("LevelWater").isLoaded)
+                    SceneManager.UnloadScene("LevelWater");
                 SceneManager.LoadScene("LevelWater");                
 			break;
 		case 2:
-                SceneManager.UnloadScene("LevelIce");
+                if (SceneManager.GetSceneByName("LevelIce").isLoaded)
+                    SceneManager.UnloadScene("LevelIce");
                 SceneManager.LoadScene("LevelIce");
 			break;
 		case 3:
-			SceneManager.UnloadScene("LevelSpace");
+			if (SceneManager.GetSceneByName("LevelSpace").isLoaded)
+				SceneManager.UnloadScene("LevelSpace");
 			SceneManager.LoadScene("LevelSpace");
 			break;
 		case 4:
-			SceneManager.UnloadScene("LevelAir");
+			if (SceneManager.GetSceneByName("LevelAir").isLoaded)
+				SceneManager.UnloadScene("LevelAir");
 			SceneManager.LoadScene("LevelAir");
 			break;
 		default:

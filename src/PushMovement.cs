@@ -38,8 +38,8 @@ public class PushMovement : MonoBehaviour, Movement
 	{
 		if (isPushing && _pushDelay > 0f)
         {
-			// Counts down by fixedDeltaTime inside Update, so push length depends on frame rate.
-			DelayHelper.CountDown (ref _pushDelay, Time.fixedDeltaTime);
+			// Counts down by the frame's time, so the push lasts pushDelay seconds at any frame rate.
+			DelayHelper.CountDown (ref _pushDelay, Time.deltaTime);
         }
         else 
         {

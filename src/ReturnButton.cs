@@ -15,7 +15,8 @@ public class ReturnButton : MonoBehaviour, TapButtonDelegate {
 	{
         // The loading screen shows first, and LoadScene takes effect on the next frame.
         loading.SetActive(true);
-        SceneManager.UnloadScene("LevelSelect");
+        if (SceneManager.GetSceneByName("LevelSelect").isLoaded)
+            SceneManager.UnloadScene("LevelSelect");
 
         SceneManager.LoadScene("LevelSelect");
 	}

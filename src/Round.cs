@@ -125,11 +125,11 @@ public class Round : MonoBehaviour
 		{
 			DelayHelper.CountDown (ref _seconds, Time.deltaTime);
 		}
-		else if(roundText.activeSelf) 
+		else if(roundText.GetComponent<SpriteRenderer> ().enabled) 
 		{
 			roundText.GetComponent<SpriteRenderer> ().enabled = false;
 		}
-		else if(roundResultIndicator.activeSelf)
+		else if(roundResultIndicator.GetComponent<SpriteRenderer> ().enabled)
 		{
 			roundResultIndicator.GetComponent<SpriteRenderer> ().enabled = false;
 		}

@@ -135,25 +135,25 @@ public class RoundController : MonoBehaviour, KillboxDelegate
 
 				showResults = true;
 
-				// unlock the level achievements
+				// unlock the level's achievement for a lost match
 				switch (Application.loadedLevelName)
 				{
 				case "LevelWater":
-					GPAchievementManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_WATER");
+					GPAchievementManager.Instance.UnlockAchievement (Achievements.SLEEPING_WITH_THE_FISHES);
 					break;
 				case "LevelIce":
 					// On the ice level the achievement is skipped once the dojo has shrunk below
 					// 0.2 wide.
 					if(dojo.transform.localScale.x < .2f){} else
 					{
-						GPAchievementManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_ICE");
+						GPAchievementManager.Instance.UnlockAchievement (Achievements.SLIPPERY_SLOPE);
 					}
 					break;
 				case "LevelSpace":
-					GPAchievementManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_SPACE");
+					GPAchievementManager.Instance.UnlockAchievement (Achievements.IS_THAT_YOU_MATT_KOWALSKI);
 					break;
 				case "LevelAir":
-					GPAchievementManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_AIR");
+					GPAchievementManager.Instance.UnlockAchievement (Achievements.KAMIKAZE);
 					break;
 				}
 			}

@@ -21,7 +21,7 @@ public class TapButton : MonoBehaviour, InputDelegate
 		Vector3 wp = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, Camera.main.nearClipPlane));
 
 		BoxCollider2D boxCollider = gameObject.GetComponent<BoxCollider2D>();
-		Rect rect = new Rect(boxCollider.offset, boxCollider.size);
+		Rect rect = new Rect(boxCollider.bounds.min, boxCollider.bounds.size);
 		bool overlapPoint = rect.Contains (new Vector2(wp.x, wp.y));
 
 		// Taps outside the collider rect, or taps with no delegate assigned, are ignored.

@@ -19,7 +19,6 @@ public class TutorialController : MonoBehaviour, InputDelegate
 	{
 		// "TutorialShown" is set to 1 once the player dismisses the overlay.
 		showTutorial = PlayerPrefs.GetInt ("TutorialShown", 0) == 0;
-		showTutorial = true;
 
 		if (showTutorial) {
 			InputController inputController = gameObject.GetComponent<InputController> ();
@@ -88,10 +87,10 @@ public class TutorialController : MonoBehaviour, InputDelegate
 		tutorialAlpha -= (tutorialAlpha <= 0) ? 0 : 3f;
 		blackAlpha -= (blackAlpha <= 0) ? 0 : 1.95f;
 
-		tutorialPlayerSpritesSpriteRenderer.color = new Color (0, 0, 0, tutorialAlpha / 100);
-		tutorialWalkSpriteRenderer.color = new Color (0, 0, 0, tutorialAlpha / 100);
-		tutorialPushSpriteRenderer.color = new Color (0, 0, 0, tutorialAlpha / 100);
-		tutorialJumpSpriteRenderer.color = new Color (0, 0, 0, tutorialAlpha / 100);
+		tutorialPlayerSpritesSpriteRenderer.color = new Color (1, 1, 1, tutorialAlpha / 100);
+		tutorialWalkSpriteRenderer.color = new Color (1, 1, 1, tutorialAlpha / 100);
+		tutorialPushSpriteRenderer.color = new Color (1, 1, 1, tutorialAlpha / 100);
+		tutorialJumpSpriteRenderer.color = new Color (1, 1, 1, tutorialAlpha / 100);
 		blackSpriteRenderer.color = new Color (0, 0, 0, blackAlpha / 100);
 	}
 

@@ -26,10 +26,10 @@ public class WaterDojo : MonoBehaviour {
 			angle = Mathf.Clamp (angle, minAngle, maxAngle);
 		//Reset this baby!
 		} else if (angle > 0) {
-			// With nothing on the platform, it eases back by 0.1° per physics step.
-			angle -= 0.1f;
+			// With nothing on the platform, it eases back by 0.1° per physics step, stopping at 0.
+			angle = Mathf.Clamp (angle - 0.1f, 0, maxAngle);
 		} else if (angle < 0) {
-			angle += 0.1f;
+			angle = Mathf.Clamp (angle + 0.1f, minAngle, 0);
 		} else {
 			angle = 0;
 		}

@@ -68,6 +68,7 @@ public class MatchTests : GameTest
 		Assert.True(Scenes.results.activeSelf);
 		Assert.False(Scenes.roundController.resultWinText.activeSelf);
 		Assert.NotEqual(SumoWrestler.ActionState.Winning, player.currentActionState);
+		Assert.Contains("Achievement reported: ACHIEVEMENT_ID_SLEEPING_WITH_THE_FISHES", console.ToString());
 	}
 
 	[Fact]

@@ -13,11 +13,14 @@ public class RuleTests : GameTest
 		public void OnSwipe(Touch touch, Direction direction) { seen.Add(direction.ToString()); }
 	}
 
-	static List<string> Feed(Touch touch)
+	/// <summary>Feeds the touch for a frame, then keeps the finger still for as many more.</summary>
+	static List<string> Feed(Touch touch, int stillFrames = 0)
 	{
 		var gestures = new Gestures();
 		new GameObject("Touch Pad").AddComponent<InputController>().inputDelegate = gestures;
 		Engine.Frame(touch);
+		for (touch.phase = TouchPhase.Stationary; stillFrames > 0; stillFrames--)
+			Engine.Frame(touch);
 		return gestures.seen;
 	}
 
@@ -39,10 +42,12 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void TapCountsAndAStillFingerMakeTaps()
+	public void TapsGoOutOnceATouchAndALongTapOnceAfterHalfASecondStill()
 	{
-		Assert.Equal(new[] { "tap" }, Feed(new Touch { tapCount = 1, phase = TouchPhase.Began }));
-		Assert.Equal(new[] { "double tap", "long tap" }, Feed(new Touch { tapCount = 2, phase = TouchPhase.Stationary }));
+		// In a stage no touch loads another scene, which would remove the touch pad.
+		Engine.LoadScene("LevelWater");
+		Assert.Equal(new[] { "tap" }, Feed(new Touch { tapCount = 1, phase = TouchPhase.Began }, 28));
+		Assert.Equal(new[] { "double tap", "long tap" }, Feed(new Touch { tapCount = 2, phase = TouchPhase.Began }, 60));
 	}
 
 	[Fact]

@@ -81,7 +81,7 @@ public class StageTests : GameTest
 		Drop(player);
 		Run("wait 95");
 		Assert.True(Scenes.results.activeSelf);
-		Assert.Equal(unlocked, console.ToString().Contains("Achievement reported: ACHIEVEMENT_ID_ICE "));
+		Assert.Equal(unlocked, console.ToString().Contains("Achievement reported: ACHIEVEMENT_ID_SLIPPERY_SLOPE "));
 	}
 
 	[Fact]

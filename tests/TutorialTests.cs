@@ -9,7 +9,7 @@ public class TutorialTests : GameTest
 	[InlineData("doubletap")]
 	public void ATouchAfterTheFadeInDismissesTheTutorialAndASwipeDoesNot(string touch)
 	{
-		Run("doubletap", "wait 20", touch, "wait 40");
+		Run("doubletap", touch, "wait 40");
 		Assert.True(Scenes.tutorial);
 		Assert.Equal(0.0001f, Time.timeScale);
 
@@ -20,6 +20,11 @@ public class TutorialTests : GameTest
 		Run(touch, "wait 40");
 		Assert.False(Scenes.tutorial);
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialShown"));
+		Assert.Equal(1f, Time.timeScale);
+
+		Engine.LoadScene("LevelSelect");
+		Run("doubletap", "wait 1");
+		Assert.False(Scenes.tutorial);
 		Assert.Equal(1f, Time.timeScale);
 	}
 }

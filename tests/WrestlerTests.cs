@@ -56,6 +56,18 @@ public class WrestlerTests : GameTest
 		Assert.Equal(0.05f, Time.timeScale);
 		Run("wait 60");
 		Assert.True(enemy.transform.position.x > player.transform.position.x + 5);
+
+		// The shove lasts 1.5 s of game time, which the quarter-second freeze stretches.
+		float Step()
+		{
+			float x = enemy.transform.position.x;
+			Run("wait 1");
+			return enemy.transform.position.x - x;
+		}
+		Run("wait 38");
+		Assert.Equal(0.25f, Step(), 2);
+		Run("wait 9");
+		Assert.Equal(0f, Step());
 	}
 
 	[Fact]

@@ -9,6 +9,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float time { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
@@ -113,7 +114,19 @@ namespace UnityEngine.SceneManagement
 		/// <summary>The scene replaces the loaded one at the end of the frame.</summary>
 		public static void LoadScene(string sceneName) { Engine.pendingScenes.Add(sceneName); }
 
-		// The one loaded scene cannot be unloaded, and no other is loaded, so this does nothing.
-		public static bool UnloadScene(string sceneName) { return false; }
+		/// <summary>A scene that is not loaded cannot be unloaded, nor can the one loaded scene.</summary>
+		public static bool UnloadScene(string sceneName)
+		{
+			if (!GetSceneByName(sceneName).isLoaded)
+				throw new ArgumentException("Scene to unload is invalid");
+			return false;
+		}
+
+		public static Scene GetSceneByName(string name) { return new Scene { isLoaded = name == Application.loadedLevelName }; }
+	}
+
+	public struct Scene
+	{
+		public bool isLoaded { get; internal set; }
 	}
 }
