@@ -52,12 +52,11 @@ public class DazeMovement : MonoBehaviour, Movement
 
 		Vector3 normal = c.contacts [0].normal;
 
-		// Despite its name, isVertical is true when the contact normal is mostly horizontal.
-		bool isVertical = Mathf.Abs (normal.x) > Mathf.Abs (normal.y) ? true : false;
+		bool isHorizontal = Mathf.Abs (normal.x) > Mathf.Abs (normal.y);
 
 		bool grounded = gameObject.GetComponent<JumpMovement> ().IsGrounded ();
 
-		if (!isVertical && grounded) {
+		if (!isHorizontal && grounded) {
 			// Hits freeze the camera for one second.
 			cameraFreeze.StartCoroutine (
 					cameraFreeze.Pause (1, 0f)
