@@ -3,7 +3,7 @@ using System.Collections;
 
 public class CameraFreeze : MonoBehaviour {
 
-    public IEnumerator Pause(float p, float delay = 0f)
+    public IEnumerator Pause(float duration, float delay = 0f)
     {
         yield return new WaitForSeconds(delay);
         // 0.05 makes game time run 20 times slower.
@@ -18,7 +18,7 @@ public class CameraFreeze : MonoBehaviour {
         }
 
         // Measured in real time, because scaled time barely advances while timeScale is 0.05.
-        var pauseEndTime = Time.realtimeSinceStartup + p;
+        var pauseEndTime = Time.realtimeSinceStartup + duration;
         while (Time.realtimeSinceStartup < pauseEndTime)
         {
             yield return 0;
