@@ -61,7 +61,7 @@ public class ComputerEnemy : Enemy
 
 			// Near the edge it walks back in, pushing when close or jumping when not far.
 			if (getPlayerDistance () == PlayerDistance.InRange &&
-                HasEnoughStamina(15f) && getPlayerDistance() == PlayerDistance.InRange &&
+                HasEnoughStamina(15f) &&
 				pushDelay <= 0)
 			{
 				movementStrategy.Push ();
