@@ -38,7 +38,7 @@ public class MeteorFactory : MonoBehaviour
     private void CreateMeteor()
     {
         var position = RandomPosition();
-        var meteorClone = (GameObject)Instantiate(meteor, position, Quaternion.Euler(Vector3.zero));
+        Instantiate(meteor, position, Quaternion.Euler(Vector3.zero));
     }
 
     private Vector3 RandomPosition()

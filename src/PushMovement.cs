@@ -75,9 +75,7 @@ public class PushMovement : MonoBehaviour, Movement
             Vector3 rightPos = wrestler.transform.position;
             rightPos.x += (wrestler.GetComponent<CircleCollider2D>().bounds.extents.x * 1.5f);
 
-            GameObject hitbubble = (wrestler.facingDirection == Direction.West)  ?
-                (GameObject)Instantiate(hitBubblePrefab, leftPos, Quaternion.Euler(Vector3.zero))  :
-                (GameObject)Instantiate(hitBubblePrefab, rightPos, Quaternion.Euler(Vector3.zero));
+            Instantiate(hitBubblePrefab, (wrestler.facingDirection == Direction.West) ? leftPos : rightPos, Quaternion.Euler(Vector3.zero));
 
             _pushVelocity = (wrestler.facingDirection == Direction.West) ?          pushVelocity * -1f  :
 				pushVelocity;
