@@ -144,7 +144,7 @@ public class RoundController : MonoBehaviour, KillboxDelegate
 				case "LevelIce":
 					// On the ice level the achievement is skipped once the dojo has shrunk below
 					// 0.2 wide.
-					if(dojo.transform.localScale.x < .2f){} else
+					if (dojo.transform.localScale.x >= .2f)
 					{
 						GPAchievementManager.Instance.UnlockAchievement (Achievements.SLIPPERY_SLOPE);
 					}
