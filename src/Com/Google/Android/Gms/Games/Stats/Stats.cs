@@ -7,6 +7,6 @@ namespace Com.Google.Android.Gms.Games.Stats
 		/// <summary>
 		/// Loading is asynchronous: the stats arrive through the returned PendingResult.
 		/// </summary>
-		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
 	}
 }
