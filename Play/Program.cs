@@ -27,7 +27,7 @@ public static class Host
 	{
 		string[] words = command.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float[] numbers = new float[words.Length - 1];
-		for (int i = 1; i < words.Length; i++)
+		for (int i = 1; numbers != null && i < words.Length; i++)
 			if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i - 1]))
 				numbers = null;
 		Engine.soundsPlayed.Clear();
