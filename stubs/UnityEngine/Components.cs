@@ -14,17 +14,15 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		private readonly Color[] pixels;
 		public readonly int width, height;
 
 		public Texture2D(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
-			pixels = new Color[width * height];
 		}
 
-		// Nothing is rendered, so the screen it reads from is as blank as the buffer.
+		// Nothing is rendered, so there are no pixels to read or keep.
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 
